@@ -232,7 +232,7 @@ class="mastertitle">Cancellation Details</FONT></U></B></FONT></TD>
                                         <asp:Label ID="lblcancel_msg" runat="server" Width="98%" ForeColor="Red"></asp:Label></td>
                                                                                     </tr>
                                                                                 </table>
-                                            <asp:DataList ID="dl_cancel_details" runat="server" Width="100%">
+                                            <asp:DataList ID="dl_cancel_details" runat="server" Width="100%" EnableViewState="false">
                                                 <ItemTemplate>
                                             <TABLE border="0" cellSpacing="0" cellPadding="0"  bgcolor="#C4D8BD"
                                                         style="width: 55%; border:0px solid black; height: 33px;">

@@ -139,7 +139,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
 
             // The request is refused only when these three boxes are empty. Each filter below is
             // appended only when its own box is non-empty.
-            if ((txt_can_id.Text) == "" && (txt_can_pid.Text) == "" && (txt_pid.Text == ""))
+            if ((txt_can_id.Text) == "" && (txt_can_pid.Text) == "" && (txt_can_billno.Text == ""))
             {
                 tr_cancellation_details.Visible = false;
                 lblerror.Visible = false;

@@ -1,0 +1,11 @@
+insert into patientoutd values ('B1','P1','Asha','Road 1','555','2026-01-05','10:00',250,1,1,0);
+insert into patientoutd values ('B2','P1','Asha','Road 1','555','2026-01-06','11:00',250,1,1,2);
+insert into patientoutd values ('B3','P1','Asha','Road 1','555','2026-01-07','12:00',300,1,2,0);
+insert into patientoutd values ('B4','P2','Ravi','Road 2','556','2026-01-08','09:00',200,9,1,0);
+insert into doctorfees values (1,1,'Dr Rao');
+insert into doctorfees values (1,2,'Dr Sen');
+insert into cancel_booking values ('C1','B1','P1','2026-01-05','Travel',250,'2026-01-03',null,1,1);
+insert into cancel_booking values ('C2','B5','P3','2026-01-09','Ill',400,'2026-01-04',350,2,1);
+insert into cancel_booking values ('C3','B6','P3','2026-01-10','Ill',400,'2026-01-04',null,1,1);
+insert into cancel_booking values ('C5','B8','P5','2026-01-10','Ill',100,'2026-01-04',null,1,2);
+insert into cancel_booking_backup values ('C4','B7','P4','2026-01-02','Moved',150,'2026-01-01',120,2,1);
