@@ -172,7 +172,7 @@ static bool ReadFully(Stream s, byte[] buffer, int count)
 static void Send(Stream s, byte[] data)
 {
     const int size = 4096 - 8;
-    for (int at = 0, id = 1; at < data.Length || at == 0; at += size, id++)
+    for (int at = 0, id = 1; ; at += size, id++)
     {
         int n = Math.Min(size, data.Length - at);
         bool last = at + n >= data.Length;

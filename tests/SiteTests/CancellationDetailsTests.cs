@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using Xunit;
 
 public class CancellationDetailsTests : IClassFixture<Site>
@@ -53,6 +54,18 @@ public class CancellationDetailsTests : IClassFixture<Site>
         Assert.Contains(">C4</span>", archived);
         Assert.Contains(">120</span>", archived);
         Assert.Contains("alert('Please Provide Atleast One Secification.')", browser.View("", "", ""));
+    }
+
+    [Fact]
+    public void ChkStopsASearchWithAnEmptyPid()
+    {
+        var node = Process.Start(new ProcessStartInfo("node", new[] { "-e",
+            "let alerts = 0, pid = ''; global.alert = () => alerts++;" +
+            "global.document = { getElementById: id => ({ value: id == 'txt_pid' ? pid : 'x' }) };" +
+            "eval(require('fs').readFileSync(process.argv[1], 'utf8'));" +
+            "const empty = chk(); pid = 'P1'; console.log(empty, chk(), alerts);",
+            Path.Combine(Site.Root, "src/TALMERA/Jsscript/ajax.js") }) { RedirectStandardOutput = true });
+        Assert.Equal("false true 1", node.StandardOutput.ReadToEnd().Trim());
     }
 
     [Fact]

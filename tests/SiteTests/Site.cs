@@ -8,14 +8,14 @@ using System.Text.RegularExpressions;
 public class Site : IDisposable
 {
     public const string Url = "http://127.0.0.1:8080/";
+    public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../.."));
     readonly Process server;
 
     public Site()
     {
-        string root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../.."));
         string db = Path.Combine(Path.GetTempPath(), "site-tests.db");
         File.Delete(db);
-        var start = new ProcessStartInfo(Path.Combine(root, "start.sh"), Path.Combine(root, "tests/SiteTests/data.sql"));
+        var start = new ProcessStartInfo(Path.Combine(Root, "start.sh"), Path.Combine(Root, "tests/SiteTests/data.sql"));
         start.Environment["DB"] = db;
         server = Process.Start(start);
         using var http = new HttpClient();
