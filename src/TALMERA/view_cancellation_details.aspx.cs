@@ -61,6 +61,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
                 }
                 else
                 {
+                    tr_bill_details.Visible = false;
                     lblerror.Visible = true;
                     lblerror.Text = "No record found";
                 }
@@ -111,6 +112,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
                 }
                 else
                 {
+                    tr_bill_details.Visible = false;
                     lblerror.Visible = true;
                     lblerror.Text = "No Bill(s) Found";
                 }

@@ -32,8 +32,13 @@ public class CancellationDetailsTests : IClassFixture<Site>
         Assert.Contains("<td>Bill</td><td>Booked On</td><td>Appointment(Hr.)</td><td>Doctor</td><td>Fees</td>", found);
         Assert.Contains("<td>B1</td><td>2026-01-05</td><td>10:00</td><td>Dr Rao</td><td>250</td>", found);
         Assert.DoesNotContain("B2", found);
-        Assert.Contains("No record found", browser.Search("P9"));
-        Assert.Contains("No Bill(s) Found", browser.Search("P2"));
+        string none = browser.Search("P9");
+        Assert.Contains("No record found", none);
+        Assert.DoesNotContain("<td>B1</td>", none);
+        browser.Search("P1");
+        string unjoined = browser.Search("P2");
+        Assert.Contains("No Bill(s) Found", unjoined);
+        Assert.DoesNotContain("<td>B1</td>", unjoined);
     }
 
     [Fact]
