@@ -70,7 +70,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
             {
                 lblerror.Visible = true;
                 // Database errors are shown to the user in the label rather than thrown.
-                lblerror.Text = ex.Message.ToString();
+                lblerror.Text = ex.Message;
             }
             finally
             {
@@ -120,7 +120,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
             catch (Exception ex)
             {
                 lblerror.Visible = true;
-                lblerror.Text = ex.Message.ToString();
+                lblerror.Text = ex.Message;
             }
             finally
             {
@@ -141,7 +141,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
 
             // The request is refused only when these three boxes are empty. Each filter below is
             // appended only when its own box is non-empty.
-            if ((txt_can_id.Text) == "" && (txt_can_pid.Text) == "" && (txt_can_billno.Text == ""))
+            if (txt_can_id.Text == "" && txt_can_pid.Text == "" && txt_can_billno.Text == "")
             {
                 tr_cancellation_details.Visible = false;
                 lblerror.Visible = false;
@@ -244,7 +244,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
             }
             catch (Exception ex)
             {
-                lblcancel_msg.Text = ex.Message.ToString();
+                lblcancel_msg.Text = ex.Message;
             }
             finally
             {
