@@ -41,13 +41,12 @@ public partial class view_cancellation_details : System.Web.UI.Page
             try
             {
                 objConn.Open();
-                SqlCommand objCmd = null;
                 SqlDataAdapter objDs = new SqlDataAdapter();
                 DataSet ds = new DataSet();
                 // Rows with status 2 are left out here and in grid_populate, so both queries treat
                 // those bills as absent.
                 string st = "select * from patientoutd where pid=@pid and hid=" + Convert.ToInt32(Session["hid"].ToString()) + " and status<>2";
-                objCmd = new SqlCommand(st, objConn);
+                SqlCommand objCmd = new SqlCommand(st, objConn);
                 objCmd.CommandType = CommandType.Text;
                 objCmd.Parameters.AddWithValue("@pid", txt_pid.Text);
                 objDs.SelectCommand = objCmd;
@@ -93,7 +92,6 @@ public partial class view_cancellation_details : System.Web.UI.Page
             try
             {
                 objConn.Open();
-                SqlCommand objCmd = null;
                 SqlDataAdapter objDs = new SqlDataAdapter();
                 DataSet ds = new DataSet();
                 tr_bill_details.Visible = true;
@@ -101,7 +99,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
                 // hid, so this can report no bills even when the check in btn_search_Click found
                 // some.
                 string st = "select p.*,d.docname from patientoutd p,doctorfees d where p.hid=" + Convert.ToInt32(Session["hid"].ToString()) + " and d.hid=" + Convert.ToInt32(Session["hid"].ToString()) + " and d.odid=p.odid and p.pid=@pid and p.status<>2";
-                objCmd = new SqlCommand(st, objConn);
+                SqlCommand objCmd = new SqlCommand(st, objConn);
                 objCmd.Parameters.AddWithValue("@pid", pid);
                 objDs.SelectCommand = objCmd;
                 objDs.Fill(ds);
@@ -160,10 +158,9 @@ public partial class view_cancellation_details : System.Web.UI.Page
             try
             {
                 conn.Open();
-                string str = "";
                 // A null refund_amount is shown as text, and any cancel_status other than '2' is
                 // shown as Pending. Both columns come back as markup or strings, not numbers.
-                str = "select cancel_id,billno,pid,book_date,cause_payment,original_amount,cancel_applydate,(case when cast(refund_amount as varchar) is null then 'No Information Found' else cast(refund_amount as varchar) end) as refund_amount,(case when cancel_status <> '2' then '<font color=red>Pending</font>' else '<font color=green>Approved</font>' end) as cancel_status  from cancel_booking where hid=" + Convert.ToInt32(Session["hid"].ToString());
+                string str = "select cancel_id,billno,pid,book_date,cause_payment,original_amount,cancel_applydate,(case when cast(refund_amount as varchar) is null then 'No Information Found' else cast(refund_amount as varchar) end) as refund_amount,(case when cancel_status <> '2' then '<font color=red>Pending</font>' else '<font color=green>Approved</font>' end) as cancel_status  from cancel_booking where hid=" + Convert.ToInt32(Session["hid"].ToString());
                 if (txt_can_id.Text != "")
                 {
                     // Filters combine with AND, so filling several boxes requires one row to match
@@ -178,15 +175,13 @@ public partial class view_cancellation_details : System.Web.UI.Page
                 {
                     str = str + " and billno=@billno";
                 }
-                SqlDataAdapter daN = null;
-                System.Data.DataSet dsN = null;
-                daN = new SqlDataAdapter(str, conn);
+                SqlDataAdapter daN = new SqlDataAdapter(str, conn);
                 // All three parameters are always added, even when their filter was not appended.
                 // SQL Server ignores parameters the command text does not use.
                 daN.SelectCommand.Parameters.AddWithValue("@cancel_id", txt_can_id.Text);
                 daN.SelectCommand.Parameters.AddWithValue("@pid", txt_can_pid.Text);
                 daN.SelectCommand.Parameters.AddWithValue("@billno", txt_can_billno.Text);
-                dsN = new System.Data.DataSet();
+                DataSet dsN = new DataSet();
                 daN.Fill(dsN);
 
                 // More than one match counts as no answer, so a search must narrow to a single
@@ -223,7 +218,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
                     daN.SelectCommand.Parameters.AddWithValue("@cancel_id", txt_can_id.Text);
                     daN.SelectCommand.Parameters.AddWithValue("@pid", txt_can_pid.Text);
                     daN.SelectCommand.Parameters.AddWithValue("@billno", txt_can_billno.Text);
-                    dsN = new System.Data.DataSet();
+                    dsN = new DataSet();
                     daN.Fill(dsN);
                     if (dsN.Tables[0].Rows.Count > 1)
                     {
