@@ -41,7 +41,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
             try
             {
                 objConn.Open();
-                SqlDataAdapter objDs = new SqlDataAdapter();
+                SqlDataAdapter objDa = new SqlDataAdapter();
                 DataSet ds = new DataSet();
                 // Rows with status 2 are left out here and in grid_populate, so both queries treat
                 // those bills as absent.
@@ -49,8 +49,8 @@ public partial class view_cancellation_details : System.Web.UI.Page
                 SqlCommand objCmd = new SqlCommand(st, objConn);
                 objCmd.CommandType = CommandType.Text;
                 objCmd.Parameters.AddWithValue("@pid", txt_pid.Text);
-                objDs.SelectCommand = objCmd;
-                objDs.Fill(ds);
+                objDa.SelectCommand = objCmd;
+                objDa.Fill(ds);
                 // This first query only confirms the patient has bills before grid_populate runs
                 // the joined query.
                 if (ds.Tables[0].Rows.Count > 0)
@@ -92,7 +92,7 @@ public partial class view_cancellation_details : System.Web.UI.Page
             try
             {
                 objConn.Open();
-                SqlDataAdapter objDs = new SqlDataAdapter();
+                SqlDataAdapter objDa = new SqlDataAdapter();
                 DataSet ds = new DataSet();
                 tr_bill_details.Visible = true;
                 // The inner join on odid drops bills with no matching doctorfees row in the same
@@ -101,8 +101,8 @@ public partial class view_cancellation_details : System.Web.UI.Page
                 string st = "select p.*,d.docname from patientoutd p,doctorfees d where p.hid=" + Convert.ToInt32(Session["hid"].ToString()) + " and d.hid=" + Convert.ToInt32(Session["hid"].ToString()) + " and d.odid=p.odid and p.pid=@pid and p.status<>2";
                 SqlCommand objCmd = new SqlCommand(st, objConn);
                 objCmd.Parameters.AddWithValue("@pid", pid);
-                objDs.SelectCommand = objCmd;
-                objDs.Fill(ds);
+                objDa.SelectCommand = objCmd;
+                objDa.Fill(ds);
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     dg_outdoor.DataSource = ds;
